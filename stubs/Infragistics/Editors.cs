@@ -1,11 +1,14 @@
-// Stands in for the Infragistics WPF controls (XamMultiColumnComboEditor and its parts), which no
-// registry serves: a plain stand-in that draws nothing and edits nothing; its members hold what is
+// Stands in for the Infragistics WPF controls (XamMultiColumnComboEditor, XamTextEditor and their
+// parts), which no registry serves: a plain stand-in that draws nothing and edits nothing; its members hold what is
 // set on them.
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Markup;
+
+[assembly: XmlnsDefinition("http://infragistics.com/Editors", "Infragistics.Windows.Editors")]
 
 namespace Infragistics.Controls.Editors
 {
@@ -38,6 +41,33 @@ namespace Infragistics.Controls.Editors
             remove { RemoveHandler(SelectionChangedEvent, value); }
         }
 
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
+            "ItemsSource", typeof(IEnumerable), typeof(XamMultiColumnComboEditor));
+
+        public static readonly DependencyProperty DisplayMemberPathProperty = DependencyProperty.Register(
+            "DisplayMemberPath", typeof(string), typeof(XamMultiColumnComboEditor));
+
+        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(
+            "SelectedItem", typeof(object), typeof(XamMultiColumnComboEditor));
+
+        public IEnumerable ItemsSource
+        {
+            get { return (IEnumerable)GetValue(ItemsSourceProperty); }
+            set { SetValue(ItemsSourceProperty, value); }
+        }
+
+        public string DisplayMemberPath
+        {
+            get { return (string)GetValue(DisplayMemberPathProperty); }
+            set { SetValue(DisplayMemberPathProperty, value); }
+        }
+
+        public object SelectedItem
+        {
+            get { return GetValue(SelectedItemProperty); }
+            set { SetValue(SelectedItemProperty, value); }
+        }
+
         public bool IsDropDownOpen { get; set; }
         public double MinDropDownWidth { get; set; }
     }
@@ -61,5 +91,41 @@ namespace Infragistics.Controls.Editors.Primitives
 
     public class SpecializedTextBox : TextBox
     {
+    }
+}
+
+namespace Infragistics.Windows.Editors
+{
+    public class ValueEditor : Control
+    {
+        public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(
+            "Value", typeof(object), typeof(ValueEditor));
+
+        public static readonly DependencyProperty EditTemplateProperty = DependencyProperty.Register(
+            "EditTemplate", typeof(ControlTemplate), typeof(ValueEditor));
+
+        public object Value
+        {
+            get { return GetValue(ValueProperty); }
+            set { SetValue(ValueProperty, value); }
+        }
+
+        public ControlTemplate EditTemplate
+        {
+            get { return (ControlTemplate)GetValue(EditTemplateProperty); }
+            set { SetValue(EditTemplateProperty, value); }
+        }
+    }
+
+    public class XamTextEditor : ValueEditor
+    {
+        public static readonly DependencyProperty TextAlignmentProperty = DependencyProperty.Register(
+            "TextAlignment", typeof(TextAlignment), typeof(XamTextEditor));
+
+        public TextAlignment TextAlignment
+        {
+            get { return (TextAlignment)GetValue(TextAlignmentProperty); }
+            set { SetValue(TextAlignmentProperty, value); }
+        }
     }
 }
