@@ -43,6 +43,7 @@ namespace ReproduceInfragisticsIssue
         public MainWindow()
         {
             InitializeComponent();
+            DataContext = new MyViewModel();
         }
 
         /// <summary>
@@ -177,6 +178,8 @@ namespace ReproduceInfragisticsIssue
             }
             // Focus on this new TextBox
             textBox.Focus();
+            // The seed text belongs to this edit only.
+            strCharTyped = null;
 
         }
 
