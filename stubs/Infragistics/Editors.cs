@@ -1,6 +1,6 @@
 // Stands in for the Infragistics WPF controls (XamMultiColumnComboEditor, XamTextEditor and their
-// parts), which no registry serves: a plain stand-in that draws nothing and edits nothing; its members hold what is
-// set on them.
+// parts), which no registry serves: a plain stand-in that draws nothing and edits nothing; its
+// members hold what is set on them.
 using System;
 using System.Collections;
 using System.ComponentModel;
