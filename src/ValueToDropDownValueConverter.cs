@@ -30,7 +30,7 @@ namespace ReproduceInfragisticsIssue
            if (value==null)
                 return null;
 
-                return value.Value;
+                return value;
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter,
