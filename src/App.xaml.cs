@@ -1,6 +1,4 @@
-using System.Dynamic;
 using System.Windows;
-using ReproduceInfragisticsIssue;
 
 namespace ReproduceInfragisticsIssue
 {
