@@ -25,12 +25,7 @@ namespace ReproduceInfragisticsIssue
             if (allItems == null) return model;
             // SingleOrDefault throws when two options share a Value, so option values must be
             // unique.
-            var value = allItems.SingleOrDefault(v => v.Value == model);
-
-           if (value==null)
-                return null;
-
-                return value;
+            return allItems.SingleOrDefault(v => v.Value == model);
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter,
