@@ -129,12 +129,12 @@ namespace ReproduceInfragisticsIssue
         {
             // The first column, Label, is edited as plain text with no dropdown options.
             if (e.Cell.Field.Index == 0) return;
-            var multiColumn = this.DataContext as MyViewModel;
+            var viewModel = this.DataContext as MyViewModel;
 
             // Display path "Value" makes the Tab handler return early, because it acts only when
             // the path is "Label".
-            multiColumn.DropDownDisplayMemberPath = "Value";
-            multiColumn.DropdownValues = new ObservableCollection<LevelInfoItem>()
+            viewModel.DropDownDisplayMemberPath = "Value";
+            viewModel.DropdownValues = new ObservableCollection<LevelInfoItem>()
             {
                 new LevelInfoItem(){Label = "Option 1", Value = "1"},
                 new LevelInfoItem(){Label = "Option 2", Value = "2"},
